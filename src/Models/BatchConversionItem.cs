@@ -1,3 +1,4 @@
+using System.IO;
 using OstRecoveryTool.ViewModels;
 
 namespace OstRecoveryTool.Models;

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace OstRecoveryTool
+{
+    public partial class App : Application
+    {
+    }
+}
