@@ -136,9 +136,8 @@ namespace OstRecoveryTool.Models
             Properties.Add(new MapiPropertyModel { Tag = "0x0E04001F", PropertyName = "PR_DISPLAY_TO_W", PropertyType = "PT_UNICODE", Value = To });
             Properties.Add(new MapiPropertyModel { Tag = "0x0E03001F", PropertyName = "PR_DISPLAY_CC_W", PropertyType = "PT_UNICODE", Value = Cc });
             Properties.Add(new MapiPropertyModel { Tag = "0x0E060040", PropertyName = "PR_MESSAGE_DELIVERY_TIME", PropertyType = "PT_SYSTIME", Value = DateFormatted });
-            // The flag text differs only in its label; the hex value stays 0x00000001 whether or
-            // not attachments exist.
-            Properties.Add(new MapiPropertyModel { Tag = "0x0E070003", PropertyName = "PR_MESSAGE_FLAGS", PropertyType = "PT_LONG", Value = HasAttachments ? "0x00000001 (MSGFLAG_READ | MSGFLAG_HASATTACH)" : "0x00000001 (MSGFLAG_READ)" });
+            // MSGFLAG_READ is 0x01 and MSGFLAG_HASATTACH is 0x10, so attachments give 0x00000011.
+            Properties.Add(new MapiPropertyModel { Tag = "0x0E070003", PropertyName = "PR_MESSAGE_FLAGS", PropertyType = "PT_LONG", Value = HasAttachments ? "0x00000011 (MSGFLAG_READ | MSGFLAG_HASATTACH)" : "0x00000001 (MSGFLAG_READ)" });
             Properties.Add(new MapiPropertyModel { Tag = "0x0E080003", PropertyName = "PR_MESSAGE_SIZE", PropertyType = "PT_LONG", Value = $"{SizeBytes} bytes ({SizeKb} KB)" });
             Properties.Add(new MapiPropertyModel { Tag = "0x1000001F", PropertyName = "PR_BODY_W", PropertyType = "PT_UNICODE", Value = BodyPreview });
             Properties.Add(new MapiPropertyModel { Tag = "0x3FF10003", PropertyName = "PR_MESSAGE_LOCALE_ID", PropertyType = "PT_LONG", Value = "0x00000409 (English US)" });
@@ -165,9 +164,9 @@ namespace OstRecoveryTool.Models
             sb.AppendLine("X-Mailer: Microsoft Outlook 14.0");
             sb.AppendLine("X-MimeOLE: Produced By Microsoft MimeOLE V14.0");
             MessageHeaders = sb.ToString();
-            // The headers already end with a line break, so the two added breaks leave one blank
-            // line and then the body.
-            MimeContent = MessageHeaders + "\r\n\r\n" + BodyText;
+            // The headers already end with a line break, so one added break leaves one blank line
+            // and then the body.
+            MimeContent = MessageHeaders + "\r\n" + BodyText;
         }
     }
 }
