@@ -114,8 +114,9 @@ namespace OstRecoveryTool.Dialogs
                     {
                         try
                         {
-                            // Search only the top directory of each drive
-                            foreach (var file in System.IO.Directory.GetFiles(drive, "*.ost", System.IO.SearchOption.TopDirectoryOnly))
+                            // Search every folder of each drive, hidden profile folders included, skipping
+                            // the ones that cannot be read
+                            foreach (var file in System.IO.Directory.GetFiles(drive, "*.ost", new System.IO.EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, AttributesToSkip = 0 }))
                             {
                                 var fi = new System.IO.FileInfo(file);
                                 // The collection is bound to the grid, so adds have to run on the
