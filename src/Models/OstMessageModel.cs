@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -154,8 +155,9 @@ namespace OstRecoveryTool.Models
             sb.AppendLine($"From: {From}");
             sb.AppendLine($"To: {To}");
             if (!string.IsNullOrWhiteSpace(Cc)) sb.AppendLine($"Cc: {Cc}");
-            // A null Date leaves this field blank after "Date:".
-            sb.AppendLine($"Date: {Date:ddd, dd MMM yyyy HH:mm:ss} +0800");
+            // A null Date leaves this field blank after "Date:"; else English day and month names
+            // and the date's own zone offset as +hhmm.
+            sb.AppendLine($"Date: {Date?.ToString("ddd, dd MMM yyyy HH:mm:ss ", CultureInfo.InvariantCulture)}{Date?.ToString("zzz", CultureInfo.InvariantCulture).Replace(":", "")}");
             sb.AppendLine($"Subject: {Subject}");
             sb.AppendLine($"Message-ID: <{Id}@exchange.corp.local>");
             sb.AppendLine("MIME-Version: 1.0");

@@ -1,3 +1,4 @@
+using System.Globalization;
 using OstRecoveryTool.Models;
 using Xunit;
 
@@ -12,6 +13,7 @@ public class OstMessageModelTests
         To = "bob@example.com",
         BodyText = "Line one\nLine two",
         SizeBytes = 2048,
+        Date = new DateTime(2026, 12, 14, 9, 30, 0, DateTimeKind.Utc),
         Attachments = { new OstAttachmentModel { FileName = "report.PDF" } }
     };
 
@@ -19,10 +21,19 @@ public class OstMessageModelTests
     public void MessageDetailsAreFilledFromTheMessage()
     {
         var message = Message();
-
-        message.EnsureDefaultHeaders();
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            message.EnsureDefaultHeaders();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
         message.EnsureDefaultProperties();
 
+        Assert.Contains("Date: Mon, 14 Dec 2026 09:30:00 +0000", message.MessageHeaders);
         Assert.Contains("Subject: Report", message.MessageHeaders);
         Assert.EndsWith("Line one\nLine two", message.MimeContent);
         Assert.Equal("Report", message.Properties[0].Value);
