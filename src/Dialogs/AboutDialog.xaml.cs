@@ -1,6 +1,4 @@
-using System.Media;
 using System.Windows;
-using System.Windows.Media.Effects;
 
 namespace OstRecoveryTool.Dialogs
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media.Effects;
 using Microsoft.Win32;
 
 namespace OstRecoveryTool.Dialogs
