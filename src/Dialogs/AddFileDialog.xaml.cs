@@ -44,7 +44,7 @@ namespace OstRecoveryTool.Dialogs
             InitializeComponent();
             DgFoundFiles.ItemsSource = FoundFiles;
 
-            if (!string.IsNullOrWhiteSpace(initialPath) && System.IO.File.Exists(initialPath))
+            if (!string.IsNullOrWhiteSpace(initialPath) && File.Exists(initialPath))
             {
                 TxtFilePath.Text = initialPath;
             }
@@ -54,7 +54,7 @@ namespace OstRecoveryTool.Dialogs
             {
                 // Drives that are not ready are skipped because reading them throws; any failure
                 // leaves the drive list empty.
-                var drives = System.IO.DriveInfo.GetDrives()
+                var drives = DriveInfo.GetDrives()
                     .Where(d => d.IsReady)
                     .Select(d => d.Name)
                     .ToList();
@@ -64,7 +64,7 @@ namespace OstRecoveryTool.Dialogs
             catch { }
 
             // Default storage folder in LocalApplicationData
-            var defaultStorage = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "OstRecoveryTool", "Storage");
+            var defaultStorage = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "OstRecoveryTool", "Storage");
             TxtStorageFolder.Text = defaultStorage;
         }
 
@@ -102,7 +102,7 @@ namespace OstRecoveryTool.Dialogs
             bool searchAll = RbAllDrives.IsChecked == true;
 
             var searchRoots = searchAll 
-                ? System.IO.DriveInfo.GetDrives().Where(d => d.IsReady).Select(d => d.RootDirectory.FullName).ToList()
+                ? DriveInfo.GetDrives().Where(d => d.IsReady).Select(d => d.RootDirectory.FullName).ToList()
                 : new List<string> { root };
 
             try
@@ -115,9 +115,9 @@ namespace OstRecoveryTool.Dialogs
                         {
                             // Search every folder of each drive, hidden profile folders included, skipping
                             // the ones that cannot be read
-                            foreach (var file in System.IO.Directory.GetFiles(drive, "*.ost", new System.IO.EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, AttributesToSkip = 0 }))
+                            foreach (var file in Directory.GetFiles(drive, "*.ost", new EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, AttributesToSkip = 0 }))
                             {
-                                var fi = new System.IO.FileInfo(file);
+                                var fi = new FileInfo(file);
                                 // The collection is bound to the grid, so adds have to run on the
                                 // UI thread.
                                 Dispatcher.Invoke(() =>
@@ -177,7 +177,7 @@ namespace OstRecoveryTool.Dialogs
         {
             // The only check before accepting; the storage folder is not validated or created
             // here.
-            if (string.IsNullOrWhiteSpace(SelectedFilePath) || !System.IO.File.Exists(SelectedFilePath))
+            if (string.IsNullOrWhiteSpace(SelectedFilePath) || !File.Exists(SelectedFilePath))
             {
                 MessageBox.Show(this, "Please select a valid Outlook .ost file first.", "File Required", MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;

@@ -25,8 +25,7 @@ public class OstAttachmentModel
     {
         get
         {
-            var ext = Extension;
-            return ext switch
+            return Extension switch
             {
                 ".pdf" => "📄 PDF",
                 ".doc" or ".docx" => "📝 Word",

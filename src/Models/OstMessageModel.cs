@@ -150,7 +150,7 @@ namespace OstRecoveryTool.Models
         public void EnsureDefaultHeaders()
         {
             if (!string.IsNullOrWhiteSpace(MessageHeaders)) return;
-            var sb = new System.Text.StringBuilder();
+            var sb = new StringBuilder();
             sb.AppendLine($"From: {From}");
             sb.AppendLine($"To: {To}");
             if (!string.IsNullOrWhiteSpace(Cc)) sb.AppendLine($"Cc: {Cc}");

@@ -10,8 +10,8 @@ namespace OstRecoveryTool.Services;
 /// </summary>
 public static class WindowStateService
 {
-    private static readonly string SettingsDirectory = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "OstRecoveryTool");
-    private static readonly string SettingsFilePath = System.IO.Path.Combine(SettingsDirectory, "window_state.json");
+    private static readonly string SettingsDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "OstRecoveryTool");
+    private static readonly string SettingsFilePath = Path.Combine(SettingsDirectory, "window_state.json");
 
     /// <summary>
     /// Must run before the window is shown, since it switches to manual placement so the Left and
